@@ -1,0 +1,82 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+
+namespace Bralerio.AppServices.BusinessLogic.VMGold.MF
+{
+    /// <summary>
+    /// AMC lists, service tax and the service-tax invoice logs.
+    /// </summary>
+    public class DistributorBL
+    {
+        public DataTable GetAMCMastList()
+        {
+            return new DBHelper().GetDataTable("SELECT * FROM amcmast ORDER BY amcname");
+        }
+
+        public DataTable GetAMCList()
+        {
+            return new DBHelper().GetDataTable("SELECT amcid, amcname FROM amcmast ORDER BY amcname");
+        }
+
+        /// <summary>
+        /// The AMCs that have a GST number, in the database named.
+        /// </summary>
+        public DataTable GetAMCMastListForGST(string DBName)
+        {
+            return new DBHelper(DBName).GetDataTable("SELECT amcid, amcname, amccode, gstnumb FROM amcmast WHERE gstnumb IS NOT NULL ORDER BY amcname");
+        }
+
+        /// <summary>
+        /// The rate in force on mDate (yyyy-MM-dd): the one with the latest effective date not
+        /// after it.
+        /// </summary>
+        public DataTable GetServTax(string mDate)
+        {
+            return new DBHelper().GetDataTable(
+                "SELECT servtaxid, servtaxrate, effedate FROM servtaxmast WHERE effedate <= CAST(@mdate AS date) ORDER BY effedate DESC LIMIT 1",
+                "@mdate", mDate);
+        }
+
+        public DataTable GetDistributorInvoices(string DBName)
+        {
+            return new DBHelper(DBName).GetDataTable(
+                "SELECT l.*, a.amcname FROM mfservtaxinvolog l LEFT JOIN amcmast a ON a.amcid = l.amcid ORDER BY l.stinvologid");
+        }
+
+        public DataTable GetDistributorInvoByInvoLogID(string invoLogID, string DBName)
+        {
+            return new DBHelper(DBName).GetDataTable(
+                "SELECT l.*, a.amcname FROM mfservtaxinvolog l LEFT JOIN amcmast a ON a.amcid = l.amcid WHERE l.stinvologid = CAST(@id AS int)",
+                "@id", invoLogID);
+        }
+
+        public void SaveIFAServiceTaxInvoiceLog(DataTable dtInfo)
+        {
+            DBHelper db = new DBHelper();
+            foreach (DataRow row in dtInfo.Rows)
+            {
+                db.SaveRow("ifaservtaxinvolog", row, "invologid");
+            }
+        }
+
+        /// <summary>
+        /// Writes the rows as invoice logs and returns the logs written.
+        /// </summary>
+        public DataSet SaveMFServiceTaxInvoiceLog(DataTable dtInfo, string DBName)
+        {
+            DBHelper db = new DBHelper(DBName);
+            List<int> ids = new List<int>();
+            foreach (DataRow row in dtInfo.Rows)
+            {
+                ids.Add(Convert.ToInt32(db.SaveRow("mfservtaxinvolog", row, "stinvologid")));
+            }
+            return db.GetDataSet("SELECT * FROM mfservtaxinvolog WHERE stinvologid = ANY(@ids) ORDER BY stinvologid", "@ids", ids.ToArray());
+        }
+
+        public void DeleteDistributorInvoices(int STInvoLogID, string DBName)
+        {
+            new DBHelper(DBName).ExecuteNonQuery("DELETE FROM mfservtaxinvolog WHERE stinvologid = @id", "@id", STInvoLogID);
+        }
+    }
+}

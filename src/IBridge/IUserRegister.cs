@@ -1,0 +1,9 @@
+namespace Bralerio.AppServices.IBridge.VMGold.MF
+{
+    /// <summary>
+    /// User registration; its members come from IDEMasterDetailBridge.
+    /// </summary>
+    public interface IUserRegister
+    {
+    }
+}

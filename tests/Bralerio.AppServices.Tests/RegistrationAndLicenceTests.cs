@@ -1,0 +1,50 @@
+using System.Data;
+using Bralerio.AppServices.MediatorBridge.VMGold.MF;
+using Xunit;
+
+namespace Bralerio.AppServices.Tests
+{
+    public class RegistrationAndLicenceTests : DbTest
+    {
+        IchecklicenseBridge licence = new IchecklicenseBridge();
+
+        static bool Register(string loginID, string password)
+        {
+            DataSet detail = new DataSet();
+            detail.Tables.Add(Row("distcode", "ARN-1").Table);
+            return new UserRegisterBridge().SaveMasterDetail(
+                Row("ifaname", "Anil", "emailid", "anil@example.com", "subdomain", "anil", "loginid", loginID, "password", password), detail);
+        }
+
+        [Fact]
+        public void RegisteredUserSignsInToTheNewAdvisor()
+        {
+            Assert.True(Register("anil", "secret"));
+
+            int ifaid = int.Parse(licence.GetIFAID("anil", "secret"));
+            Assert.Equal(1, Count("ifamast", "ifaid = @ifaid AND emailid = @emailid", "@ifaid", ifaid, "@emailid", "anil@example.com"));
+            Assert.Equal(1, Count("ifadist", "ifaid = @ifaid AND distcode = @distcode", "@ifaid", ifaid, "@distcode", "ARN-1"));
+        }
+
+        [Fact]
+        public void WrongPasswordGivesNoIFAID()
+        {
+            Register("anil", "secret");
+
+            Assert.Equal("", licence.GetIFAID("anil", "Secret"));
+            Assert.Equal("", licence.GetIFAID("nobody", "secret"));
+        }
+
+        [Fact]
+        public void LicenceIsRefusedWithoutAKey()
+        {
+            int unlicensed = Advisor("Unlicensed");
+            Insert("ifamast", "ifaname", "Stored", "subdomain", "stored", "license", "AAECAwQFBgcICQoLDA0ODxAREhMUFRYXGBkaGxwdHh8=");
+
+            Assert.Equal("", licence.GetDecryptLicense("unknown"));
+            Assert.Equal("", licence.GetDecryptLicense("stored"));
+            Assert.Equal(0, licence.GetCheckLicense(unlicensed));
+            Assert.Equal(0, licence.GetCheckLicense(unlicensed + 1));
+        }
+    }
+}
