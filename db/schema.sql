@@ -122,7 +122,8 @@ CREATE TABLE ifafolio (
     schemename text,
     assetclass text,
     units numeric,
-    aum numeric
+    aum numeric,
+    regiid int
 );
 
 -- The advisors' transactions; MIS reports on them.
@@ -136,14 +137,23 @@ CREATE TABLE ifatran (
     amount numeric
 );
 
--- Automatic AUM and SIP requests to the registrars, and what became of them.
+-- Automatic requests to the registrars (flag: AUM, TRAN, SIP, SIPINCE, WBR2A), and what became of
+-- them: processed (processstatus), AUM file received (receflag), mail processed (mailstatus).
 CREATE TABLE autoaumlog (
     autoaumid serial PRIMARY KEY,
     ifaid int NOT NULL REFERENCES ifamast,
     distid int REFERENCES ifadist,
     flag text,
     requdate timestamp NOT NULL DEFAULT now(),
-    processstatus text
+    processstatus text,
+    processdate timestamp,
+    receflag text,
+    mailstatus text,
+    remarks text,
+    refenumb text,
+    aftermismatchcount int,
+    missingsipcount int,
+    wbr2acount int
 );
 
 -- Folios reconciled by the automatic AUM requests.
@@ -156,6 +166,7 @@ CREATE TABLE autoaumreconlog (
     fundid int,
     fundregicode text,
     refenumb text,
+    wbr2arefenumb text,
     logdate timestamp NOT NULL DEFAULT now()
 );
 
@@ -168,4 +179,91 @@ CREATE TABLE ifaimportlog (
     filename text,
     status text,
     importdate timestamp NOT NULL DEFAULT now()
+);
+
+-- Registrars (RTAs): CAMS, KARVY.
+CREATE TABLE regimast (
+    regiid serial PRIMARY KEY,
+    reginame text NOT NULL UNIQUE
+);
+
+-- An advisor's login with a registrar, per distributor code.
+CREATE TABLE ifadistlogin (
+    distid int NOT NULL REFERENCES ifadist,
+    regiid int NOT NULL REFERENCES regimast,
+    loginid text,
+    password text,
+    PRIMARY KEY (distid, regiid)
+);
+
+-- Each request as sent to each registrar the distributor code has a login with.
+CREATE TABLE rtarequest (
+    autoaumid int NOT NULL REFERENCES autoaumlog,
+    regiid int NOT NULL REFERENCES regimast,
+    refenumb text,
+    remarks text,
+    PRIMARY KEY (autoaumid, regiid)
+);
+
+CREATE TABLE uploadfilelog (
+    uploadlogid serial PRIMARY KEY,
+    autoaumid int REFERENCES autoaumlog,
+    msg text,
+    filename text,
+    errormsg text,
+    processed boolean NOT NULL DEFAULT false,
+    logdate timestamp NOT NULL DEFAULT now()
+);
+
+-- Relationship managers and their senior managers' mail.
+CREATE TABLE rmmast (
+    rmid serial PRIMARY KEY,
+    rmname text NOT NULL UNIQUE,
+    emailid text,
+    smemailid text
+);
+
+-- The folios as a registrar's AUM file gives them.
+CREATE TABLE rtafolio (
+    rtafolioid serial PRIMARY KEY,
+    ifaid int NOT NULL REFERENCES ifamast,
+    distid int REFERENCES ifadist,
+    regiid int REFERENCES regimast,
+    folinumb text NOT NULL,
+    fundid int,
+    units numeric
+);
+
+-- Folios whose units differ between the registrar (rtaunits) and the back office (wmunits).
+CREATE TABLE mismatchfolio (
+    mismatchid serial PRIMARY KEY,
+    autoaumid int REFERENCES autoaumlog,
+    ifaid int NOT NULL REFERENCES ifamast,
+    distid int,
+    regiid int,
+    folinumb text,
+    fundid int,
+    rtaunits numeric,
+    wmunits numeric,
+    frozen boolean NOT NULL DEFAULT false
+);
+
+-- SIPs (status A: active) and the SIP-inception requests sent to their AMCs.
+CREATE TABLE ifasip (
+    sipid serial PRIMARY KEY,
+    ifaid int NOT NULL REFERENCES ifamast,
+    distid int REFERENCES ifadist,
+    folinumb text,
+    fundid int,
+    amcid int REFERENCES amcmast,
+    sipamount numeric,
+    status text
+);
+
+CREATE TABLE autosipincelog (
+    incelogid serial PRIMARY KEY,
+    ifaid int NOT NULL REFERENCES ifamast,
+    amcid int REFERENCES amcmast,
+    refenumb text,
+    logdate timestamp NOT NULL DEFAULT now()
 );
