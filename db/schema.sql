@@ -1,6 +1,7 @@
 -- VMGold application services: the tables the business classes work on.
 
--- Advisors (IFAs); license is the licence issued for the sub-domain, encrypted.
+-- Advisors (IFAs), who are VMGold's customers (custid); license is the licence issued for the
+-- sub-domain, encrypted.
 CREATE TABLE ifamast (
     ifaid serial PRIMARY KEY,
     ifaname text,
@@ -10,6 +11,10 @@ CREATE TABLE ifamast (
     rmname text,
     custid int,
     allowwmaccess boolean NOT NULL DEFAULT false,
+    wmexcehandle boolean NOT NULL DEFAULT false,
+    gstnumb text,
+    gstregidate date,
+    gststatus text,
     license text,
     updatedon timestamp NOT NULL DEFAULT now()
 );
@@ -266,4 +271,162 @@ CREATE TABLE autosipincelog (
     amcid int REFERENCES amcmast,
     refenumb text,
     logdate timestamp NOT NULL DEFAULT now()
+);
+
+-- One-time codes sent to a mobile and an e-mail.
+CREATE TABLE otpdeta (
+    otpid serial PRIMARY KEY,
+    mobiotp text,
+    emailotp text,
+    createdon timestamp NOT NULL DEFAULT now()
+);
+
+-- Sales people, by their sale code.
+CREATE TABLE salemast (
+    salecode text PRIMARY KEY,
+    salename text,
+    mobinumb text
+);
+
+CREATE TABLE planmast (
+    planid serial PRIMARY KEY,
+    planname text NOT NULL,
+    plantype text
+);
+
+-- A plan's modules and add-ons.
+CREATE TABLE planmodule (
+    moduid serial PRIMARY KEY,
+    planid int NOT NULL REFERENCES planmast,
+    moduname text NOT NULL,
+    modutype text,
+    optiontype int,
+    rate numeric
+);
+
+-- A plan's rate for each rate type: the months it runs for.
+CREATE TABLE planrate (
+    planrateid serial PRIMARY KEY,
+    planid int NOT NULL REFERENCES planmast,
+    ratetype text NOT NULL,
+    rate numeric NOT NULL,
+    UNIQUE (planid, ratetype)
+);
+
+CREATE TABLE subsamountmast (
+    subsamountid serial PRIMARY KEY,
+    ifaid int NOT NULL REFERENCES ifamast,
+    planid int REFERENCES planmast,
+    amount numeric,
+    status int
+);
+
+CREATE TABLE promodeta (
+    promoid serial PRIMARY KEY,
+    mobinumb text,
+    promocode text,
+    discamt numeric,
+    status text
+);
+
+-- Orders (ordertype SOTS for SOTS orders), by the payment's track ID.
+CREATE TABLE ordermast (
+    orderid serial PRIMARY KEY,
+    ifaid int REFERENCES ifamast,
+    trackid text,
+    ordertype text,
+    planid int REFERENCES planmast,
+    amount numeric,
+    orderdate timestamp NOT NULL DEFAULT now()
+);
+
+-- Invoices; deleflag 1 marks a deleted one.
+CREATE TABLE invomast (
+    invomastid serial PRIMARY KEY,
+    ifaid int REFERENCES ifamast,
+    invonumb text,
+    invodate date NOT NULL DEFAULT current_date,
+    trackid text,
+    planid int REFERENCES planmast,
+    amount numeric,
+    servtax numeric,
+    totalamt numeric,
+    cancelled boolean NOT NULL DEFAULT false,
+    deleflag smallint NOT NULL DEFAULT 0,
+    msinvoid int,
+    custname text,
+    gstnumb text,
+    gstdate date,
+    gstprintdate timestamp,
+    printdate timestamp,
+    invomonth text,
+    freetype text,
+    processtype text,
+    remarks text
+);
+
+-- Subscriptions (status 1: active) and their modules.
+CREATE TABLE subsdeta (
+    subsdetaid serial PRIMARY KEY,
+    ifaid int NOT NULL REFERENCES ifamast,
+    planid int REFERENCES planmast,
+    ratetype text,
+    startdate date,
+    enddate date,
+    amount numeric,
+    status int,
+    invomastid int REFERENCES invomast
+);
+
+CREATE TABLE subsmodudeta (
+    subsmodudetaid serial PRIMARY KEY,
+    subsdetaid int NOT NULL REFERENCES subsdeta,
+    moduid int REFERENCES planmodule,
+    status int,
+    invomastid int REFERENCES invomast
+);
+
+CREATE TABLE wmvalddeta (
+    valdid serial PRIMARY KEY,
+    proctype text,
+    udf1 text, udf2 text, udf3 text, udf4 text, udf5 text,
+    udf6 text, udf7 text, udf8 text, udf9 text, udf10 text
+);
+
+CREATE TABLE sotsmail (
+    sotsmailid serial PRIMARY KEY,
+    ifaid int REFERENCES ifamast,
+    custid int,
+    mobinumb text,
+    emailid text,
+    subject text,
+    sent boolean NOT NULL DEFAULT false,
+    updatedon timestamp NOT NULL DEFAULT now()
+);
+
+CREATE TABLE sotscredledger (
+    ledgerid serial PRIMARY KEY,
+    ifaid int NOT NULL REFERENCES ifamast,
+    invomastid int REFERENCES invomast,
+    credittype int,
+    amount numeric,
+    ledgerdate timestamp NOT NULL DEFAULT now()
+);
+
+CREATE TABLE walltran (
+    walltranid serial PRIMARY KEY,
+    ifaid int NOT NULL REFERENCES ifamast,
+    amount numeric,
+    trantype text,
+    trandate timestamp NOT NULL DEFAULT now()
+);
+
+-- Commission and brokerage earned by the advisors.
+CREATE TABLE ifabrokerage (
+    brokid serial PRIMARY KEY,
+    ifaid int NOT NULL REFERENCES ifamast,
+    amcid int REFERENCES amcmast,
+    brokmonth text,
+    commission numeric,
+    brokerage numeric
 );
