@@ -400,7 +400,6 @@ CREATE TABLE sotsmail (
     mobinumb text,
     emailid text,
     subject text,
-    sent boolean NOT NULL DEFAULT false,
     updatedon timestamp NOT NULL DEFAULT now()
 );
 

@@ -4,7 +4,7 @@
 # schema.sql. Safe to run twice.
 set -euo pipefail
 here=$(cd "$(dirname "$0")" && pwd)
-if ! command -v pg_lsclusters >/dev/null; then
+if ! dpkg -s postgresql >/dev/null 2>&1; then
   apt-get update && DEBIAN_FRONTEND=noninteractive apt-get install -y postgresql
 fi
 read -r version cluster _ < <(pg_lsclusters -h | head -n 1)

@@ -163,8 +163,8 @@ namespace Bralerio.AppServices.Tests
             Assert.Single(bridge.DeleInvoDeta(ifaid, 1, second.ToString()).Tables[0].Rows);
             Assert.Equal(0, bridge.CheckTrackIDinInvoice("T2"));
             DataSet print = bridge.FetchPrintInvoDeta(DateTime.Today.ToString("yyyy-MM-dd"), 102);
-            print.Tables[0].Rows[0]["remarks"] = "printed";
-            Assert.Equal("printed", Single(bridge.UpdaPrintInvoDeta(print.GetXml()).Tables[0])["remarks"]);
+            print.Tables[0].Rows[0]["printdate"] = DateTime.Today;
+            Assert.Equal(DateTime.Today, Single(bridge.UpdaPrintInvoDeta(print.GetXml()).Tables[0])["printdate"]);
             Assert.Equal(0m, Single(bridge.ComplimentaryInvoice("500", "2024-04", "103", "Trial", "I").Tables[0])["totalamt"]);
             DataRow direct = Single(bridge.WMDirectInvoProc(500, gold, 100, 12, "a", "b", null, null, null, ifaid.ToString(), "T3").Tables[0]);
             Assert.Equal(900m, direct["amount"]);
