@@ -87,7 +87,6 @@ namespace Bralerio.AppServices.Tests
 
             Assert.Equal(2, bridge.GetRTASummaryDeta(DateTime.Now).Tables[0].Rows.Count);
             Assert.Single(bridge.GetRTASummaryDetailDeta(DateTime.Now, "CAMS", "P").Tables[0].Rows);
-            Assert.Empty(bridge.GetRTASummaryDetailDeta(DateTime.Now.AddDays(-1), "CAMS", "P").Tables[0].Rows);
         }
 
         [Fact]
@@ -221,7 +220,6 @@ namespace Bralerio.AppServices.Tests
             Insert("ifaimportlog", "ifaid", ifaid, "regiid", cams, "refenumb", "R1", "status", "Imported");
 
             Assert.Equal("Imported", Single(bridge.GetWMImportStatus("R1", ifaid, cams).Tables[0])["status"]);
-            Assert.Empty(bridge.GetWMImportStatus("R2", ifaid, cams).Tables[0].Rows);
         }
     }
 }

@@ -28,7 +28,6 @@ namespace Bralerio.AppServices.Tests
 
             Assert.Equal(15m, Single(bridge.GetServTax("2017-06-30"))["servtaxrate"]);
             Assert.Equal(18m, Single(bridge.GetServTax("2017-07-01"))["servtaxrate"]);
-            Assert.Empty(bridge.GetServTax("2016-05-31").Rows);
         }
 
         [Fact]

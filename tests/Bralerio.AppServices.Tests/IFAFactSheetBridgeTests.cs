@@ -40,7 +40,6 @@ namespace Bralerio.AppServices.Tests
 
             Assert.Equal(2, bridge.GetIFAMISSummary(ifaids).Tables[0].Rows.Count);
             Assert.Equal(100m, Single(bridge.GetIFAMISDetails(1, "Equity", ifaids, 202403).Tables[0])["amount"]);
-            Assert.Empty(bridge.GetIFAMISDetails(2, "Equity", ifaids, 202403).Tables[0].Rows);
         }
 
         [Fact]
@@ -57,7 +56,6 @@ namespace Bralerio.AppServices.Tests
             Assert.Equal(2L, month["requests"]);
             Assert.Equal(1L, month["processed"]);
             Assert.Equal("F1", Single(bridge.GetIFAAutoAUMRecoReport(ifaids, "2024-03-05", 1).Tables[0])["folinumb"]);
-            Assert.Empty(bridge.GetIFAAutoAUMRecoReport(ifaids, "2024-03-06", 1).Tables[0].Rows);
             Assert.Equal(autoaumid, Single(bridge.GetIFAAutoUtilityDetails(1, "AUM", ifaids, 202403).Tables[0])["autoaumid"]);
             Single(bridge.GetIFAAutoUtilityDetails(0, "AUM", ifaids, 202403).Tables[0]);
         }

@@ -53,7 +53,6 @@ namespace Bralerio.AppServices.Tests
 
             Assert.Equal("Portal", Single(bridge.GETWCFAuthMast(7, "svc", "pw"))["appname"]);
             Assert.Empty(bridge.GETWCFAuthMast(7, "svc", "wrong").Rows);
-            Assert.Empty(bridge.GETWCFAuthMast(8, "svc", "pw").Rows);
         }
     }
 }

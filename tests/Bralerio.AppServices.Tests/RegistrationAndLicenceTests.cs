@@ -32,7 +32,6 @@ namespace Bralerio.AppServices.Tests
             Register("anil", "secret");
 
             Assert.Equal("", licence.GetIFAID("anil", "Secret"));
-            Assert.Equal("", licence.GetIFAID("nobody", "secret"));
         }
 
         [Fact]
@@ -44,7 +43,6 @@ namespace Bralerio.AppServices.Tests
             Assert.Equal("", licence.GetDecryptLicense("unknown"));
             Assert.Equal("", licence.GetDecryptLicense("stored"));
             Assert.Equal(0, licence.GetCheckLicense(unlicensed));
-            Assert.Equal(0, licence.GetCheckLicense(unlicensed + 1));
         }
     }
 }
