@@ -10,7 +10,7 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.MF
     /// </summary>
     public class IFAFactSheetBL
     {
-        const string IFAIDList = "string_to_array(@ifaids, ',')::int[]";
+        const string IFAIDList = "CAST(string_to_array(@ifaids, ',') AS int[])";
 
         /// <summary>
         /// Table: the advisor with the distributor code; Table1: its folios and AUM by asset class.
