@@ -9,6 +9,8 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.MF
     /// </summary>
     public class DistributorBL
     {
+        const string InvoiceLogSelect = "SELECT l.*, a.amcname FROM mfservtaxinvolog l LEFT JOIN amcmast a ON a.amcid = l.amcid ";
+
         public DataTable GetAMCMastList()
         {
             return new DBHelper().GetDataTable("SELECT * FROM amcmast ORDER BY amcname");
@@ -41,13 +43,13 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.MF
         public DataTable GetDistributorInvoices(string DBName)
         {
             return new DBHelper(DBName).GetDataTable(
-                "SELECT l.*, a.amcname FROM mfservtaxinvolog l LEFT JOIN amcmast a ON a.amcid = l.amcid ORDER BY l.stinvologid");
+                InvoiceLogSelect + "ORDER BY l.stinvologid");
         }
 
         public DataTable GetDistributorInvoByInvoLogID(string invoLogID, string DBName)
         {
             return new DBHelper(DBName).GetDataTable(
-                "SELECT l.*, a.amcname FROM mfservtaxinvolog l LEFT JOIN amcmast a ON a.amcid = l.amcid WHERE l.stinvologid = CAST(@id AS int)",
+                InvoiceLogSelect + "WHERE l.stinvologid = CAST(@id AS int)",
                 "@id", invoLogID);
         }
 

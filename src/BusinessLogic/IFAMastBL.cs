@@ -19,6 +19,8 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.MF
         const int Active = 1;
         const string SOTS = "SOTS";
         const string ServTaxInForce = "(SELECT servtaxrate FROM servtaxmast WHERE effedate <= current_date ORDER BY effedate DESC LIMIT 1)";
+        const string CustomerSelect = "SELECT ifaid, ifaname, emailid, mobinumb, custid FROM ifamast ";
+        const string AddonSelect = "SELECT * FROM planmodule WHERE planid = @id AND modutype = @type AND optiontype = @optiontype ORDER BY moduid";
         const string InvoiceSelect =
             "SELECT i.*, m.ifaname, m.emailid, m.mobinumb, m.custid, m.gstnumb AS custgstnumb, p.planname FROM invomast i LEFT JOIN ifamast m ON m.ifaid = i.ifaid LEFT JOIN planmast p ON p.planid = i.planid ";
 
@@ -108,8 +110,7 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.MF
 
         public DataSet GetAddonDetails(int id, string type, int optionType)
         {
-            return new DBHelper().GetDataSet("SELECT * FROM planmodule WHERE planid = @id AND modutype = @type AND optiontype = @optiontype ORDER BY moduid",
-                "@id", id, "@type", type, "@optiontype", optionType);
+            return new DBHelper().GetDataSet(AddonSelect, "@id", id, "@type", type, "@optiontype", optionType);
         }
 
         public DataTable GetSubsAmountMast(int ifaid, int status)
@@ -165,8 +166,8 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.MF
         public DataSet AccountDetaGet(int id, string type, int optionType, int IfaID, int ProcType)
         {
             return new DBHelper().GetDataSet(
-                "SELECT ifaid, ifaname, emailid, mobinumb, custid FROM ifamast WHERE ifaid = @ifaid;"
-                + "SELECT * FROM planmodule WHERE planid = @id AND modutype = @type AND optiontype = @optiontype ORDER BY moduid;"
+                CustomerSelect + "WHERE ifaid = @ifaid;"
+                + AddonSelect + ";"
                 + "SELECT * FROM subsdeta WHERE ifaid = @ifaid AND status = @status ORDER BY subsdetaid",
                 "@ifaid", IfaID, "@id", id, "@type", type, "@optiontype", optionType, "@status", ProcType);
         }
@@ -223,7 +224,7 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.MF
         public DataSet GetValidateCustDeta(string MobiNo)
         {
             return new DBHelper().GetDataSet(
-                "SELECT ifaid, ifaname, emailid, mobinumb, custid FROM ifamast WHERE mobinumb = @mobino;"
+                CustomerSelect + "WHERE mobinumb = @mobino;"
                 + "SELECT s.* FROM subsdeta s JOIN ifamast m ON m.ifaid = s.ifaid WHERE m.mobinumb = @mobino AND s.status = @active ORDER BY s.subsdetaid",
                 "@mobino", MobiNo, "@active", Active);
         }
@@ -289,7 +290,7 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.MF
         public DataSet GetCustDeta(string MobiNo, string FromDate, string ToDate)
         {
             return new DBHelper().GetDataSet(
-                "SELECT ifaid, ifaname, emailid, mobinumb, custid FROM ifamast WHERE mobinumb = @mobino;"
+                CustomerSelect + "WHERE mobinumb = @mobino;"
                 + InvoiceSelect + "WHERE m.mobinumb = @mobino AND i.invodate BETWEEN CAST(@fromdate AS date) AND CAST(@todate AS date) ORDER BY i.invomastid",
                 "@mobino", MobiNo, "@fromdate", FromDate, "@todate", ToDate);
         }
