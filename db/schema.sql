@@ -1,7 +1,6 @@
 -- VMGold application services: the tables the business classes work on.
 
--- Advisors (IFAs), who are VMGold's customers (custid); license is the licence issued for the
--- sub-domain, encrypted.
+-- Advisors (IFAs), who are VMGold's customers (custid).
 CREATE TABLE ifamast (
     ifaid serial PRIMARY KEY,
     ifaname text,
@@ -15,7 +14,6 @@ CREATE TABLE ifamast (
     gstnumb text,
     gstregidate date,
     gststatus text,
-    license text,
     updatedon timestamp NOT NULL DEFAULT now()
 );
 

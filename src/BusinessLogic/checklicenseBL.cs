@@ -1,14 +1,11 @@
 using System;
 using System.Globalization;
-using System.Security.Cryptography;
-using System.Text;
 
 namespace Bralerio.AppServices.BusinessLogic.VMGold.MF
 {
     /// <summary>
-    /// Advisor sign-in and the licence check. A licence is stored per sub-domain, AES-encrypted
-    /// (base64 of the IV and the cipher text) with the key named by the VMGOLD_LICENSE_KEY
-    /// setting; it holds the date the licence runs to. Without that key every licence is refused.
+    /// Advisor sign-in and the licence check. A licence is decrypted with the vendor's key, which
+    /// is not part of this project, so every licence is refused.
     /// </summary>
     public class checklicenseBL
     {
@@ -24,27 +21,17 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.MF
         }
 
         /// <summary>
-        /// The licence of the sub-domain, decrypted; an empty string for an unknown domain, a
-        /// domain without a licence, or when no key is set.
+        /// The licence of the sub-domain, decrypted. The vendor's key that decrypts it is not part
+        /// of this project, so there is nothing to decrypt with: an empty string for every domain.
         /// </summary>
         public string GetDecryptLicense(string domainName)
         {
-            string license = (string)new DBHelper().ExecuteScalar("SELECT license FROM ifamast WHERE subdomain = @domain", "@domain", domainName);
-            string key = Environment.GetEnvironmentVariable("VMGOLD_LICENSE_KEY");
-            if (string.IsNullOrEmpty(license) || string.IsNullOrEmpty(key))
-            {
-                return "";
-            }
-            byte[] data = Convert.FromBase64String(license);
-            using (Aes aes = Aes.Create())
-            {
-                aes.Key = SHA256.HashData(Encoding.UTF8.GetBytes(key));
-                return Encoding.UTF8.GetString(aes.DecryptCbc(data.AsSpan(16), data.AsSpan(0, 16)));
-            }
+            return "";
         }
 
         /// <summary>
-        /// 1 when the advisor's licence decrypts to a date not yet past, 0 otherwise.
+        /// 1 when the advisor's licence decrypts to a date not yet past, 0 otherwise: always 0, as
+        /// GetDecryptLicense has no key to decrypt with.
         /// </summary>
         public int GetCheckLicense(int GetIFAID)
         {

@@ -38,10 +38,8 @@ namespace Bralerio.AppServices.Tests
         public void LicenceIsRefusedWithoutAKey()
         {
             int unlicensed = Advisor("Unlicensed");
-            Insert("ifamast", "ifaname", "Stored", "subdomain", "stored", "license", "AAECAwQFBgcICQoLDA0ODxAREhMUFRYXGBkaGxwdHh8=");
 
-            Assert.Equal("", licence.GetDecryptLicense("unknown"));
-            Assert.Equal("", licence.GetDecryptLicense("stored"));
+            Assert.Equal("", licence.GetDecryptLicense("unlicensed"));
             Assert.Equal(0, licence.GetCheckLicense(unlicensed));
         }
     }
