@@ -141,7 +141,7 @@ CREATE TABLE ifatran (
 );
 
 -- Automatic requests to the registrars (flag: AUM, TRAN, SIP, SIPINCE, WBR2A), and what became of
--- them: processed (processstatus), AUM file received (receflag), mail processed (mailstatus).
+-- them: processed (processdate, with processstatus), AUM file received (receflag), mail processed (mailstatus).
 CREATE TABLE autoaumlog (
     autoaumid serial PRIMARY KEY,
     ifaid int NOT NULL REFERENCES ifamast,

@@ -79,7 +79,7 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.MF
         public DataSet GetAUMPendingAUMFileReceFlag()
         {
             return new DBHelper().GetDataSet(
-                "SELECT * FROM autoaumlog WHERE flag = @flag AND processstatus IS NOT NULL AND receflag IS NULL ORDER BY autoaumid", "@flag", AUM);
+                "SELECT * FROM autoaumlog WHERE flag = @flag AND processdate IS NOT NULL AND receflag IS NULL ORDER BY autoaumid", "@flag", AUM);
         }
 
         public DataSet GetSIPDataList()
@@ -277,7 +277,7 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.MF
         public void SaveLog(string LogID, string Msg, string FileName, string ErrorMsg)
         {
             new DBHelper().ExecuteNonQuery(
-                "INSERT INTO uploadfilelog (autoaumid, msg, filename, errormsg) VALUES (CAST(@logid AS int), @msg, @filename, @errormsg)",
+                "INSERT INTO uploadfilelog (autoaumid, msg, filename, errormsg) VALUES (CAST(NULLIF(@logid, '') AS int), @msg, @filename, @errormsg)",
                 "@logid", LogID, "@msg", Msg, "@filename", FileName, "@errormsg", ErrorMsg);
         }
 
@@ -413,12 +413,12 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.MF
         }
 
         /// <summary>
-        /// The requests with the flag that are not yet processed.
+        /// The requests with the flag that are not yet processed (no process date).
         /// </summary>
         DataSet GetPendingRequests(string flag)
         {
             return new DBHelper().GetDataSet(
-                "SELECT a.*, d.distcode FROM autoaumlog a LEFT JOIN ifadist d ON d.distid = a.distid WHERE a.flag = @flag AND a.processstatus IS NULL ORDER BY a.autoaumid",
+                "SELECT a.*, d.distcode FROM autoaumlog a LEFT JOIN ifadist d ON d.distid = a.distid WHERE a.flag = @flag AND a.processdate IS NULL ORDER BY a.autoaumid",
                 "@flag", flag);
         }
 

@@ -194,7 +194,7 @@ namespace Bralerio.AppServices.Tests
             Assert.Equal(2, bridge.GetTranFoliListforWBR2A(logID, id).Tables[0].Rows.Count);
             bridge.UpdateWBR2ARef(logID, id, "F1", "W-1");
             bridge.UpdateWBR2ACount(logID, id);
-            bridge.UpdateWMBR2AforImmediateRequest(id, logID, "W-1", "Sent");
+            bridge.UpdateWMBR2AforImmediateRequest(id, logID, "W-1", null);
             Assert.Empty(bridge.GetWMBR2AforImmediateRequest().Tables[0].Rows);
             Assert.Equal(1, Count("autoaumlog", "wbr2acount = @n", "@n", 1));
         }
@@ -209,7 +209,7 @@ namespace Bralerio.AppServices.Tests
             Assert.Single(bridge.GetSIPInceptionDataList().Tables[0].Rows);
             Assert.Equal("Alpha AMC", Single(bridge.GetSIPAMCListForInceptionRequest(id, distid.ToString(), "A").Tables[0])["amcname"]);
             bridge.SaveAutoSIPInceptionLog(id, amcid.ToString(), "I-1");
-            bridge.UpdateAutoSIPInceptionList(id, logID, "Sent");
+            bridge.UpdateAutoSIPInceptionList(id, logID, null);
             Assert.Empty(bridge.GetSIPInceptionDataList().Tables[0].Rows);
             Assert.Equal(1, Count("autosipincelog", "amcid = @amcid", "@amcid", amcid));
         }
