@@ -14,7 +14,7 @@ CREATE TABLE ifamast (
     gstnumb text,
     gstregidate date,
     gststatus text,
-    updatedon timestamp NOT NULL DEFAULT now()
+    updatedon timestamptz NOT NULL DEFAULT now()
 );
 
 -- An advisor's distributor codes (ARN) with the registrar.

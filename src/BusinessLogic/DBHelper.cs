@@ -74,12 +74,14 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.MF
         /// <summary>
         /// Writes the row's columns that the table has into the columns of the same name, with the
         /// extra name, value pairs set over them: a new row, or, when the row carries keyColumn,
-        /// the row with that key. Returns the key of the row written.
+        /// the row with that key. A key that the table numbers itself only updates a stored row;
+        /// any other key inserts the row when none has it. Returns the key of the row written,
+        /// null when none was.
         /// </summary>
         public object SaveRow(string table, DataRow row, string keyColumn, params object[] extra)
         {
             DataTable columns = GetDataTable(
-                "SELECT column_name, udt_name FROM information_schema.columns WHERE table_schema = 'public' AND table_name = @table",
+                "SELECT column_name, udt_name, column_default LIKE 'nextval(%' AS numbered FROM information_schema.columns WHERE table_schema = 'public' AND table_name = @table",
                 "@table", table);
             Dictionary<string, object> values = new Dictionary<string, object>();
             foreach (DataRow column in columns.Rows)
@@ -103,6 +105,7 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.MF
             List<string> casts = new List<string>();
             List<string> updates = new List<string>();
             List<object> parameters = new List<object>();
+            string where = null;
             foreach (DataRow column in columns.Rows)
             {
                 string name = (string)column["column_name"];
@@ -110,15 +113,27 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.MF
                 {
                     names.Add(name);
                     casts.Add("CAST(@p" + names.Count + " AS " + column["udt_name"] + ")");
-                    updates.Add(name + " = EXCLUDED." + name);
+                    updates.Add(name + " = " + casts[casts.Count - 1]);
                     parameters.Add("@p" + names.Count);
                     parameters.Add(values[name]);
+                    if (name == keyColumn && true.Equals(column["numbered"]))
+                    {
+                        where = " WHERE " + updates[updates.Count - 1];
+                    }
                 }
             }
-            string sql = "INSERT INTO " + table + " (" + string.Join(", ", names) + ") VALUES (" + string.Join(", ", casts) + ")";
-            if (values.ContainsKey(keyColumn))
+            string sql;
+            if (where != null)
             {
-                sql += " ON CONFLICT (" + keyColumn + ") DO UPDATE SET " + string.Join(", ", updates);
+                sql = "UPDATE " + table + " SET " + string.Join(", ", updates) + where;
+            }
+            else
+            {
+                sql = "INSERT INTO " + table + " (" + string.Join(", ", names) + ") VALUES (" + string.Join(", ", casts) + ")";
+                if (values.ContainsKey(keyColumn))
+                {
+                    sql += " ON CONFLICT (" + keyColumn + ") DO UPDATE SET " + string.Join(", ", updates);
+                }
             }
             return ExecuteScalar(sql + " RETURNING " + keyColumn, parameters.ToArray());
         }

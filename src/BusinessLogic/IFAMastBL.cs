@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Linq;
+using System.Transactions;
 
 namespace Bralerio.AppServices.BusinessLogic.VMGold.MF
 {
@@ -47,17 +48,21 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.MF
 
         /// <summary>
         /// Writes the master row as the advisor and the rows of the detail tables as its
-        /// distributor codes; returns the IFAID.
+        /// distributor codes, all or none; returns the IFAID.
         /// </summary>
         public string MasterDetailSave(DataRow masterRow, DataSet detailData)
         {
-            DBHelper db = new DBHelper();
-            object ifaid = db.SaveRow("ifamast", masterRow, "ifaid", "updatedon", DateTime.Now);
-            foreach (DataTable table in detailData.Tables)
+            using (TransactionScope scope = new TransactionScope())
             {
-                SaveRows(db, "ifadist", table, "distid", "ifaid", ifaid);
+                DBHelper db = new DBHelper();
+                object ifaid = db.SaveRow("ifamast", masterRow, "ifaid", "updatedon", DateTime.UtcNow);
+                foreach (DataTable table in detailData.Tables)
+                {
+                    SaveRows(db, "ifadist", table, "distid", "ifaid", ifaid);
+                }
+                scope.Complete();
+                return ifaid.ToString();
             }
-            return ifaid.ToString();
         }
 
         /// <summary>
@@ -408,7 +413,7 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.MF
 
         public void CustDetailUpdate(DataRow masterRow)
         {
-            new DBHelper().SaveRow("ifamast", masterRow, "ifaid", "updatedon", DateTime.Now);
+            new DBHelper().SaveRow("ifamast", masterRow, "ifaid", "updatedon", DateTime.UtcNow);
         }
 
         /// <summary>
@@ -494,13 +499,15 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.MF
 
         /// <summary>
         /// Invoices the customer's plan at its rate of rate type Type less the discount, with
-        /// service tax, keeping Value1 to Value5 in the remarks, separated by |; returns the invoice.
+        /// service tax, keeping Value1 to Value5 in the remarks, separated by |; returns the invoice,
+        /// numbered after the highest numeric invoice number.
         /// </summary>
         public DataSet WMDirectInvoProc(int CustID, int PlanID, int Discount, int Type, string Value1, string Value2, string Value3, string Value4, string Value5, string IFAID, string TrackID)
         {
             return new DBHelper().GetDataSet(
-                "WITH quote AS (" + QuoteSql + ") INSERT INTO invomast (ifaid, trackid, planid, amount, servtax, totalamt, remarks) "
-                + "SELECT m.ifaid, @trackid, q.planid, q.amount, q.servtax, q.totalamt, @remarks FROM quote q, ifamast m "
+                "WITH quote AS (" + QuoteSql + ") INSERT INTO invomast (ifaid, invonumb, trackid, planid, amount, servtax, totalamt, remarks) "
+                + "SELECT m.ifaid, (SELECT CAST(coalesce(max(CAST(invonumb AS bigint)), 0) + 1 AS text) FROM invomast WHERE invonumb ~ '^[0-9]+$'), "
+                + "@trackid, q.planid, q.amount, q.servtax, q.totalamt, @remarks FROM quote q, ifamast m "
                 + "WHERE m.ifaid = CAST(@ifaid AS int) AND m.custid = @custid RETURNING *",
                 "@planid", PlanID, "@oldplanid", null, "@type", Type.ToString(), "@credit", false, "@add", 0, "@disc", Discount,
                 "@trackid", TrackID, "@remarks", string.Join("|", Value1, Value2, Value3, Value4, Value5), "@ifaid", IFAID, "@custid", CustID);

@@ -43,6 +43,8 @@ namespace Bralerio.AppServices.Tests
             Insert("usermast", "ifaid", int.Parse(id), "loginid", "bina", "password", "old");
 
             bridge.CustDetailUpdate(Row("ifaid", int.Parse(id), "ifaname", "Bina K"));
+            bridge.CustDetailUpdate(Row("ifaid", 99, "ifaname", "Unknown"));
+            Assert.ThrowsAny<Exception>(() => bridge.MasterDetailSave(Row("ifaname", "Chitra"), Set(Row("distid", "x"))));
             Assert.Equal("Bina K", bridge.GetMasterRow(id)["ifaname"]);
             Assert.Equal("ARN-9", Single(bridge.GetDetailData(id).Tables[0])["distcode"]);
             Assert.Equal(2, bridge.GetIFAMastData(0).Tables[0].Rows.Count);
@@ -169,6 +171,7 @@ namespace Bralerio.AppServices.Tests
             DataRow direct = Single(bridge.WMDirectInvoProc(500, gold, 100, 12, "a", "b", null, null, null, ifaid.ToString(), "T3").Tables[0]);
             Assert.Equal(900m, direct["amount"]);
             Assert.Equal(1062m, direct["totalamt"]);
+            Assert.Single(bridge.CancelInvoice(500, int.Parse(bridge.GetInvoNo((int)direct["invomastid"]))).Tables[0].Rows);
         }
 
         [Fact]

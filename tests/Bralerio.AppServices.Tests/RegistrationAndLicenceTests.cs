@@ -1,3 +1,4 @@
+using System;
 using System.Data;
 using Bralerio.AppServices.MediatorBridge.VMGold.MF;
 using Xunit;
@@ -8,18 +9,20 @@ namespace Bralerio.AppServices.Tests
     {
         IchecklicenseBridge licence = new IchecklicenseBridge();
 
-        static bool Register(string loginID, string password)
+        static bool Register(string loginID, string password, string subdomain = "anil")
         {
             DataSet detail = new DataSet();
             detail.Tables.Add(Row("distcode", "ARN-1").Table);
             return new UserRegisterBridge().SaveMasterDetail(
-                Row("ifaname", "Anil", "emailid", "anil@example.com", "subdomain", "anil", "loginid", loginID, "password", password), detail);
+                Row("ifaname", "Anil", "emailid", "anil@example.com", "subdomain", subdomain, "loginid", loginID, "password", password), detail);
         }
 
         [Fact]
         public void RegisteredUserSignsInToTheNewAdvisor()
         {
             Assert.True(Register("anil", "secret"));
+            Assert.ThrowsAny<Exception>(() => Register("anil", "other", "anil2"));
+            Assert.True(Register("anil2", "other", "anil2"));
 
             int ifaid = int.Parse(licence.GetIFAID("anil", "secret"));
             Assert.Equal(1, Count("ifamast", "ifaid = @ifaid AND emailid = @emailid", "@ifaid", ifaid, "@emailid", "anil@example.com"));
