@@ -398,7 +398,7 @@ CREATE TABLE sotsmail (
     mobinumb text,
     emailid text,
     subject text,
-    updatedon timestamp NOT NULL DEFAULT now()
+    updatedon timestamptz NOT NULL DEFAULT now()
 );
 
 CREATE TABLE sotscredledger (
