@@ -39,7 +39,7 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.MF
         public DataSet GetIFAAutoUtilitySummary(string ifaids, String RequDate, int ReportType)
         {
             return new DBHelper().GetDataSet(
-                "SELECT ifaid, flag, count(*) AS requests, count(processstatus) AS processed FROM autoaumlog WHERE ifaid = ANY(" + IFAIDList + ") AND date_trunc(@period, requdate) = date_trunc(@period, CAST(@requdate AS timestamp)) GROUP BY ifaid, flag ORDER BY ifaid, flag",
+                "SELECT ifaid, flag, count(*) AS requests, count(processdate) AS processed FROM autoaumlog WHERE ifaid = ANY(" + IFAIDList + ") AND date_trunc(@period, requdate) = date_trunc(@period, CAST(@requdate AS timestamp)) GROUP BY ifaid, flag ORDER BY ifaid, flag",
                 "@ifaids", ifaids, "@period", ReportType == 2 ? "month" : "day", "@requdate", RequDate);
         }
 
@@ -70,7 +70,7 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.MF
         public DataSet GetIFAAutoUtilityDetails(int type, string category, string ifaids, int MonId)
         {
             return new DBHelper().GetDataSet(
-                "SELECT * FROM autoaumlog WHERE (processstatus IS NOT NULL) = (@type = 1) AND flag = @category AND ifaid = ANY(" + IFAIDList + ") AND to_char(requdate, 'YYYYMM') = CAST(@monid AS text) ORDER BY ifaid, autoaumid",
+                "SELECT * FROM autoaumlog WHERE (processdate IS NOT NULL) = (@type = 1) AND flag = @category AND ifaid = ANY(" + IFAIDList + ") AND to_char(requdate, 'YYYYMM') = CAST(@monid AS text) ORDER BY ifaid, autoaumid",
                 "@type", type, "@category", category, "@ifaids", ifaids, "@monid", MonId);
         }
 

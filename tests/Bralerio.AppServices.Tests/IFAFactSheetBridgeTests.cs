@@ -46,7 +46,7 @@ namespace Bralerio.AppServices.Tests
         public void AutoUtilityReportsCoverTheDayOrTheMonth()
         {
             int ifaid = Advisor("Anil");
-            int autoaumid = Insert("autoaumlog", "ifaid", ifaid, "flag", "AUM", "requdate", new DateTime(2024, 3, 5, 10, 0, 0), "processstatus", "Done");
+            int autoaumid = Insert("autoaumlog", "ifaid", ifaid, "flag", "AUM", "requdate", new DateTime(2024, 3, 5, 10, 0, 0), "processdate", new DateTime(2024, 3, 5, 11, 0, 0));
             Insert("autoaumlog", "ifaid", ifaid, "flag", "AUM", "requdate", new DateTime(2024, 3, 20));
             Insert("autoaumreconlog", "autoaumid", autoaumid, "ifaid", ifaid, "folinumb", "F1", "logdate", new DateTime(2024, 3, 5));
             string ifaids = ifaid.ToString();
