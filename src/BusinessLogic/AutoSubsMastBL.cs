@@ -266,12 +266,12 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.MF
         }
 
         /// <summary>
-        /// Whether the file named Msg is logged as uploaded for the request.
+        /// Whether SaveLog has logged the message Msg for the request.
         /// </summary>
         public bool CheckInUMUploadFileLog(string LogID, string Msg)
         {
             return new DBHelper().ExecuteScalar(
-                "SELECT 1 FROM uploadfilelog WHERE autoaumid = CAST(@logid AS int) AND filename = @filename", "@logid", LogID, "@filename", Msg) != null;
+                "SELECT 1 FROM uploadfilelog WHERE autoaumid = CAST(@logid AS int) AND msg = @msg", "@logid", LogID, "@msg", Msg) != null;
         }
 
         public void SaveLog(string LogID, string Msg, string FileName, string ErrorMsg)

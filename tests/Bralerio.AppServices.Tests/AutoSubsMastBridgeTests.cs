@@ -72,7 +72,7 @@ namespace Bralerio.AppServices.Tests
             Assert.Empty(bridge.GetAUMPendingAUMFileReceFlag().Tables[0].Rows);
 
             bridge.SaveLog(logID, "Uploaded", "aum.dbf", null);
-            Assert.True(bridge.CheckInUMUploadFileLog(logID, "aum.dbf"));
+            Assert.True(bridge.CheckInUMUploadFileLog(logID, "Uploaded"));
             Assert.False(bridge.CheckInUMUploadFileLog(logID, "other.dbf"));
             bridge.UpdateProcessStatus(logID);
             bridge.UpdateAUMAfterMismatchCount(logID, 3);
