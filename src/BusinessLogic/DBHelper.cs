@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Linq;
 using Npgsql;
 
 namespace Bralerio.AppServices.BusinessLogic.VMGold.MF
@@ -136,6 +137,14 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.MF
                 }
             }
             return ExecuteScalar(sql + " RETURNING " + keyColumn, parameters.ToArray());
+        }
+
+        /// <summary>
+        /// Writes each row of the table as SaveRow does; returns the keys of the rows written.
+        /// </summary>
+        public List<int> SaveRows(string table, DataTable rows, string keyColumn, params object[] extra)
+        {
+            return rows.Rows.Cast<DataRow>().Select(row => Convert.ToInt32(SaveRow(table, row, keyColumn, extra))).ToList();
         }
 
         NpgsqlCommand CreateCommand(NpgsqlConnection connection, string sql, object[] parameters)

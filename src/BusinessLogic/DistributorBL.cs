@@ -1,5 +1,3 @@
-using System;
-using System.Collections.Generic;
 using System.Data;
 
 namespace Bralerio.AppServices.BusinessLogic.VMGold.MF
@@ -55,11 +53,7 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.MF
 
         public void SaveIFAServiceTaxInvoiceLog(DataTable dtInfo)
         {
-            DBHelper db = new DBHelper();
-            foreach (DataRow row in dtInfo.Rows)
-            {
-                db.SaveRow("ifaservtaxinvolog", row, "invologid");
-            }
+            new DBHelper().SaveRows("ifaservtaxinvolog", dtInfo, "invologid");
         }
 
         /// <summary>
@@ -68,12 +62,8 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.MF
         public DataSet SaveMFServiceTaxInvoiceLog(DataTable dtInfo, string DBName)
         {
             DBHelper db = new DBHelper(DBName);
-            List<int> ids = new List<int>();
-            foreach (DataRow row in dtInfo.Rows)
-            {
-                ids.Add(Convert.ToInt32(db.SaveRow("mfservtaxinvolog", row, "stinvologid")));
-            }
-            return db.GetDataSet("SELECT * FROM mfservtaxinvolog WHERE stinvologid = ANY(@ids) ORDER BY stinvologid", "@ids", ids.ToArray());
+            return db.GetDataSet("SELECT * FROM mfservtaxinvolog WHERE stinvologid = ANY(@ids) ORDER BY stinvologid",
+                "@ids", db.SaveRows("mfservtaxinvolog", dtInfo, "stinvologid").ToArray());
         }
 
         public void DeleteDistributorInvoices(int STInvoLogID, string DBName)

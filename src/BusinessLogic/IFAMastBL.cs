@@ -58,7 +58,7 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.MF
                 object ifaid = db.SaveRow("ifamast", masterRow, "ifaid", "updatedon", DateTime.UtcNow);
                 foreach (DataTable table in detailData.Tables)
                 {
-                    SaveRows(db, "ifadist", table, "distid", "ifaid", ifaid);
+                    db.SaveRows("ifadist", table, "distid", "ifaid", ifaid);
                 }
                 scope.Complete();
                 return ifaid.ToString();
@@ -129,7 +129,7 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.MF
         /// </summary>
         public string SaveSubsAmountMast(DataTable dt)
         {
-            return string.Join(",", SaveRows(new DBHelper(), "subsamountmast", dt, "subsamountid"));
+            return string.Join(",", new DBHelper().SaveRows("subsamountmast", dt, "subsamountid"));
         }
 
         public DataTable GetPromoDetails(string mobile)
@@ -142,7 +142,7 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.MF
         /// </summary>
         public string UpdatePromeDetail(DataTable dt)
         {
-            return string.Join(",", SaveRows(new DBHelper(), "promodeta", dt, "promoid"));
+            return string.Join(",", new DBHelper().SaveRows("promodeta", dt, "promoid"));
         }
 
         /// <summary>
@@ -184,10 +184,10 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.MF
         public List<int> SaveSubsDeta(DataSet detailData)
         {
             DBHelper db = new DBHelper();
-            List<int> ids = SaveRows(db, "subsdeta", detailData.Tables[0], "subsdetaid");
+            List<int> ids = db.SaveRows("subsdeta", detailData.Tables[0], "subsdetaid");
             if (detailData.Tables.Count > 1)
             {
-                SaveRows(db, "subsmodudeta", detailData.Tables[1], "subsmodudetaid", "subsdetaid", ids[0]);
+                db.SaveRows("subsmodudeta", detailData.Tables[1], "subsmodudetaid", "subsdetaid", ids[0]);
             }
             return ids;
         }
@@ -197,7 +197,7 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.MF
         /// </summary>
         public int SaveInvoDeta(DataSet detailData)
         {
-            return SaveRows(new DBHelper(), "invomast", detailData.Tables[0], "invomastid").Last();
+            return new DBHelper().SaveRows("invomast", detailData.Tables[0], "invomastid").Last();
         }
 
         public void GSTPrint(int InvoMastID)
@@ -210,7 +210,7 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.MF
         /// </summary>
         public int OrderDetailSave(DataSet detailData)
         {
-            return SaveRows(new DBHelper(), "ordermast", detailData.Tables[0], "orderid").Last();
+            return new DBHelper().SaveRows("ordermast", detailData.Tables[0], "orderid").Last();
         }
 
         public string GetInvoNo(int InvoMastID)
@@ -476,7 +476,7 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.MF
             invoices.ReadXml(new StringReader(xmlInvodeta));
             DBHelper db = new DBHelper();
             return db.GetDataSet("SELECT * FROM invomast WHERE invomastid = ANY(@ids) ORDER BY invomastid",
-                "@ids", SaveRows(db, "invomast", invoices.Tables[0], "invomastid").ToArray());
+                "@ids", db.SaveRows("invomast", invoices.Tables[0], "invomastid").ToArray());
         }
 
         /// <summary>
@@ -545,14 +545,6 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.MF
                 + "SELECT * FROM wmvalddeta WHERE proctype = @proctype ORDER BY valdid",
                 "@proctype", ProcType, "@udf1", UDF1, "@udf2", UDF2, "@udf3", UDF3, "@udf4", UDF4, "@udf5", UDF5,
                 "@udf6", UDF6, "@udf7", UDF7, "@udf8", UDF8, "@udf9", UDF9, "@udf10", UDF10);
-        }
-
-        /// <summary>
-        /// Writes each row into the table; returns the keys of the rows written.
-        /// </summary>
-        List<int> SaveRows(DBHelper db, string table, DataTable rows, string keyColumn, params object[] extra)
-        {
-            return rows.Rows.Cast<DataRow>().Select(row => Convert.ToInt32(db.SaveRow(table, row, keyColumn, extra))).ToList();
         }
 
         DataSet GetOrdersToInvoice(string TrackID, bool sots)
