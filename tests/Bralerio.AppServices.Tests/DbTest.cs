@@ -74,6 +74,16 @@ namespace Bralerio.AppServices.Tests
             return row;
         }
 
+        /// <summary>
+        /// A set holding the row's table.
+        /// </summary>
+        protected static DataSet Set(DataRow row)
+        {
+            DataSet set = new DataSet();
+            set.Tables.Add(row.Table);
+            return set;
+        }
+
         protected static DataRow Single(DataTable table)
         {
             return (DataRow)Assert.Single(table.Rows);

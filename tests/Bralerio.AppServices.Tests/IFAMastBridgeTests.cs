@@ -24,13 +24,6 @@ namespace Bralerio.AppServices.Tests
             Insert("servtaxmast", "servtaxrate", 18m, "effedate", new DateTime(2017, 7, 1));
         }
 
-        static DataSet Set(DataRow row)
-        {
-            DataSet set = new DataSet();
-            set.Tables.Add(row.Table);
-            return set;
-        }
-
         int Invoice(string invonumb, string trackid)
         {
             return bridge.SaveInvoDeta(Set(Row("ifaid", ifaid, "invonumb", invonumb, "trackid", trackid, "planid", gold, "amount", 1000m, "totalamt", 1180m)));

@@ -1,5 +1,4 @@
 using System;
-using System.Data;
 using Bralerio.AppServices.MediatorBridge.VMGold.MF;
 using Xunit;
 
@@ -11,10 +10,8 @@ namespace Bralerio.AppServices.Tests
 
         static bool Register(string loginID, string password, string subdomain = "anil")
         {
-            DataSet detail = new DataSet();
-            detail.Tables.Add(Row("distcode", "ARN-1").Table);
             return new UserRegisterBridge().SaveMasterDetail(
-                Row("ifaname", "Anil", "emailid", "anil@example.com", "subdomain", subdomain, "loginid", loginID, "password", password), detail);
+                Row("ifaname", "Anil", "emailid", "anil@example.com", "subdomain", subdomain, "loginid", loginID, "password", password), Set(Row("distcode", "ARN-1")));
         }
 
         [Fact]
