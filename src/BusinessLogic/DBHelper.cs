@@ -81,9 +81,30 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.MF
         /// </summary>
         public object SaveRow(string table, DataRow row, string keyColumn, params object[] extra)
         {
-            DataTable columns = GetDataTable(
+            return SaveRow(table, GetColumns(table), row, keyColumn, extra);
+        }
+
+        /// <summary>
+        /// Writes each row of the table as SaveRow does; returns the keys of the rows written.
+        /// </summary>
+        public List<int> SaveRows(string table, DataTable rows, string keyColumn, params object[] extra)
+        {
+            DataTable columns = GetColumns(table);
+            return rows.Rows.Cast<DataRow>().Select(row => Convert.ToInt32(SaveRow(table, columns, row, keyColumn, extra))).ToList();
+        }
+
+        /// <summary>
+        /// The table's columns: their names, types and whether the table numbers them itself.
+        /// </summary>
+        DataTable GetColumns(string table)
+        {
+            return GetDataTable(
                 "SELECT column_name, udt_name, column_default LIKE 'nextval(%' AS numbered FROM information_schema.columns WHERE table_schema = 'public' AND table_name = @table",
                 "@table", table);
+        }
+
+        object SaveRow(string table, DataTable columns, DataRow row, string keyColumn, object[] extra)
+        {
             Dictionary<string, object> values = new Dictionary<string, object>();
             foreach (DataRow column in columns.Rows)
             {
@@ -137,14 +158,6 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.MF
                 }
             }
             return ExecuteScalar(sql + " RETURNING " + keyColumn, parameters.ToArray());
-        }
-
-        /// <summary>
-        /// Writes each row of the table as SaveRow does; returns the keys of the rows written.
-        /// </summary>
-        public List<int> SaveRows(string table, DataTable rows, string keyColumn, params object[] extra)
-        {
-            return rows.Rows.Cast<DataRow>().Select(row => Convert.ToInt32(SaveRow(table, row, keyColumn, extra))).ToList();
         }
 
         NpgsqlCommand CreateCommand(NpgsqlConnection connection, string sql, object[] parameters)
